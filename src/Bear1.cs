@@ -96,7 +96,10 @@ public class Bear1 : MonoBehaviour
 			{
 				
 	            moveDirection.y = jumpSpeed;
+				jumping = true;
+				BearObject.animation.CrossFade("Jump");
 				BearObject.animation["Jump"].speed = 2.0f;
+				StartCoroutine("Jumping");
 
 			}
             // The button handlers only set flags. The animation starts here and the flag is

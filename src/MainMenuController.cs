@@ -27,9 +27,7 @@ public class MainMenuController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// GetKey is true for every frame the key is held, so the ad call repeats while it stays
-		// down.
-		if(Input.GetKey (KeyCode.Escape))
+		if(Input.GetKeyDown (KeyCode.Escape))
 		{
 			AdNetwork.showChartboost(); // Chartboost interstitial call
 			exitCanvas.gameObject.SetActive(true);

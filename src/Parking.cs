@@ -23,7 +23,7 @@ public class Parking : MonoBehaviour {
 		}
 		if(BackParked)
 		{
-			Debug.Log("front parked");
+			Debug.Log("back parked");
 		}
 	}
 

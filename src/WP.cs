@@ -63,14 +63,14 @@ public class WP : MonoBehaviour
 
     private void Update()
     {
-        // i stays one past the current target. Within 4 units, aim at child i and advance; at i ==
-        // childCount, wrap to 0.
+        // i stays one past the current target. Within 4 units, aim at child i and advance; within 4
+        // units of the last one, at i == childCount, wrap to 0.
         if ((Vector3.Distance(this.Car.transform.position, this.currentposition.position) < 4f) && (this.i < this.Path.transform.childCount))
         {
             this.currentposition = this.Path.transform.GetChild(this.i).transform;
             this.i++;
         }
-        else if (this.i == this.Path.transform.childCount)
+        else if ((Vector3.Distance(this.Car.transform.position, this.currentposition.position) < 4f) && (this.i == this.Path.transform.childCount))
         {
             this.i = 0;
             this.currentposition = this.Path.transform.GetChild(this.i).transform;
