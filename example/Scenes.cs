@@ -259,14 +259,14 @@ public static class Scenes
 		root.AddComponent<SelfDeactivation>().LastObject = stage;
 
 		GameObject theif = Walker("Theif", root, root, 4, 6, 22, 30, 22, 30, 60);
-		Sphere<Collider>(Make("Hips", Make("Body", theif), 0, 1, 0), 0.5f).gameObject.AddComponent<TheifHandling>().Player = player;
+		Body<TheifHandling>(theif, "Hips").Player = player;
 		GameObject civilian = Walker("Civilian", root, root, 1.5f, 20, 0, 20, 40);
 		civilian.GetComponent<hoMove>().moveOnStart = true;
 		civilian.AddComponent<StartPosition>();
-		Sphere<Collider>(Make("Collider", Make("Body", civilian), 0, 1, 0), 0.5f).gameObject.AddComponent<AttackHandling>();
+		Body<AttackHandling>(civilian, "Collider");
 		GameObject bystander = Make("Bystander", root, -10, 0, 5);
 		bystander.AddComponent<Animation>();
-		Sphere<Collider>(Make("Collider", Make("Body", bystander), 0, 1, 0), 0.5f).gameObject.AddComponent<CivilianHandling>();
+		Body<CivilianHandling>(bystander, "Collider");
 
 		GameObject car = Make("Car", root);
 		WP wp = car.AddComponent<WP>();
@@ -315,6 +315,12 @@ public static class Scenes
 		move.pathContainer = Path(name + "Path", pathParent, path);
 		move.speed = speed;
 		return walker;
+	}
+
+	/// <summary>A collider two levels below the object, with the script that handles its hits.</summary>
+	static T Body<T>(GameObject owner, string name) where T : MonoBehaviour, new()
+	{
+		return Sphere<Collider>(Make(name, Make("Body", owner), 0, 1, 0), 0.5f).gameObject.AddComponent<T>();
 	}
 
 	static Transform Path(string name, GameObject parent, params float[] path)

@@ -18,7 +18,7 @@ namespace UnityEngine
 		/// <summary>Set by Application.Quit.</summary>
 		public static bool quit;
 		internal static readonly List<GameObject> objects = new List<GameObject>();
-		internal static double time;
+		static double time;
 		internal static int pending = -1;
 		static readonly List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
 		static readonly List<Routine> routines = new List<Routine>();
@@ -141,11 +141,8 @@ namespace UnityEngine
 				any = false;
 				foreach (GameObject g in objects.ToArray())
 					foreach (Component c in g.components.ToArray())
-						if (c is Behaviour b && !b.started && b.enabled && g.activeInHierarchy)
-						{
-							b.started = any = true;
-							Call(b, "Start");
-						}
+						if (c is Behaviour b && b.enabled && g.activeInHierarchy && StartOnce(b))
+							any = true;
 			}
 		}
 
@@ -155,13 +152,19 @@ namespace UnityEngine
 				foreach (Component c in g.components.ToArray())
 					if (c is Behaviour b && b.enabled && g.activeInHierarchy)
 					{
-						if (!b.started)
-						{
-							b.started = true;
-							Call(b, "Start");
-						}
+						StartOnce(b);
 						Call(b, method);
 					}
+		}
+
+		/// <summary>Calls Start unless it has run; true when it ran now.</summary>
+		static bool StartOnce(Behaviour b)
+		{
+			if (b.started)
+				return false;
+			b.started = true;
+			Call(b, "Start");
+			return true;
 		}
 
 		/// <summary>Calls a method by name, private ones too; null when the object has none.</summary>

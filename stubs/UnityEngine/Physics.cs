@@ -52,7 +52,7 @@ namespace UnityEngine
 			{
 				Vector3 toCentre = c.transform.position - origin;
 				float along = Vector3.Dot(toCentre, d);
-				float aside = toCentre.magnitude * toCentre.magnitude - along * along;
+				float aside = Vector3.Dot(toCentre, toCentre) - along * along;
 				if (toCentre.magnitude <= c.radius || along < 0 || aside > c.radius * c.radius)
 					continue;
 				float distance = along - (float)System.Math.Sqrt(c.radius * c.radius - aside);
