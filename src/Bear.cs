@@ -97,6 +97,7 @@ public class Bear : MonoBehaviour
 				moveDirection.y -= 13 * Time.deltaTime; 
 		
 				character.Move(moveDirection * Time.deltaTime);
+				if (character.isGrounded) moveDirection.y = 0f;
 		    if (Mathf.Abs(moveJoystick.GetPosition().y) > 0f)
 		    {
 		        if (Mathf.Abs(moveJoystick.GetPosition().y) < 0.5f)
@@ -119,9 +120,11 @@ public class Bear : MonoBehaviour
 			else if(moveJoystick.GetPosition().y == 0f)
 			{
 				if (moveDirection.y <= 0f)
+				{
 				Debug.Log("y=0");
 				
 				BearObject.animation.CrossFade("BullRunning");
+				}
 			}
 	    }
 

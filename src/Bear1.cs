@@ -42,6 +42,10 @@ public class Bear1 : MonoBehaviour
 		}
 		public void JumbButton_OnClick(GameObject sender){
 				moveDirection.y = jumpSpeed;
+				jumping = true;
+				BearObject.animation.CrossFade("Jump");
+				BearObject.animation["Jump"].speed = 2.0f;
+				StartCoroutine("Jumping");
 		}
 		void Update ()
 		{
@@ -102,7 +106,7 @@ public class Bear1 : MonoBehaviour
 				StartCoroutine("Jumping");
 
 			}
-            // The button handlers only set flags. The animation starts here and the flag is
+            // The charge and rodeo handlers only set flags. The animation starts here and the flag is
             // cleared, so each press fires once.
             if (buttonpressed)
             {
@@ -125,6 +129,7 @@ public class Bear1 : MonoBehaviour
 				moveDirection.y -= 13* Time.deltaTime; 
 		
 				character.Move(moveDirection * Time.deltaTime);
+				if (character.isGrounded) moveDirection.y = 0f;
 	}
     public void CrazyButtonPressed()
     {

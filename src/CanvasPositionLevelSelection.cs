@@ -35,8 +35,8 @@ public class CanvasPositionLevelSelection : MonoBehaviour {
 			Down.anchoredPosition = new Vector2(Down.anchoredPosition.x,Down.anchoredPosition.y+10f);
 			loop++;
 		}
-		// Reverse steps once per frame while loop is 0 or more, counting back down.
-		if (loop >= 0 && reverse)
+		// Reverse steps once per frame while loop is above 0, counting back down.
+		if (loop > 0 && reverse)
 		{
 			for(int i=0; i<Left.Length;i++)
 			{

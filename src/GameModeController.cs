@@ -28,7 +28,7 @@ public class GameModeController: MonoBehaviour {
 		Down.anchoredPosition = new Vector2(Down.anchoredPosition.x,Down.anchoredPosition.y+10f);
 		loop++;
 		}
-		if (loop >= 0 && reverse)
+		if (loop > 0 && reverse)
 		{
 		Left.anchoredPosition = new Vector2(Left.anchoredPosition.x-10f,Left.anchoredPosition.y+10f);
 		Right.anchoredPosition = new Vector2(Right.anchoredPosition.x+10f,Right.anchoredPosition.y+10f);

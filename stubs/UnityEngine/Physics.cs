@@ -22,10 +22,14 @@ namespace UnityEngine
 			Move(new Vector3(speed.x, 0, speed.z) * Time.deltaTime);
 		}
 
+		/// <summary>Whether the last move ended on the ground.</summary>
+		public bool isGrounded;
+
 		public void Move(Vector3 motion)
 		{
 			Vector3 p = transform.position + motion;
 			transform.position = new Vector3(p.x, System.Math.Max(p.y, 0), p.z);
+			isGrounded = p.y <= 0;
 		}
 	}
 
