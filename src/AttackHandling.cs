@@ -9,7 +9,7 @@ public class AttackHandling : MonoBehaviour {
 	void Start () {
 		// hoMove is looked up two levels up, so this collider must sit exactly two levels below
 		// the moving object.
-		HM = ((Transform)(transform.parent.parent)).GetComponent<hoMove>();
+		HM = transform.parent.parent.GetComponent<hoMove>();
 	}
 
 	void Update (){
