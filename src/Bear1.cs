@@ -98,13 +98,7 @@ public class Bear1 : MonoBehaviour
 			}
 			if(Input.GetButtonDown("Jump"))
 			{
-				
-	            moveDirection.y = jumpSpeed;
-				jumping = true;
-				BearObject.animation.CrossFade("Jump");
-				BearObject.animation["Jump"].speed = 2.0f;
-				StartCoroutine("Jumping");
-
+				JumbButton_OnClick(null);
 			}
             // The charge and rodeo handlers only set flags. The animation starts here and the flag is
             // cleared, so each press fires once.
